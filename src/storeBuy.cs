@@ -1,0 +1,50 @@
+using UnityEngine;
+using System.Security.Cryptography;
+
+/// <summary>
+/// Starts billing in Awake and shows error dialogs when other code sets their PlayerPrefs flags.
+/// </summary>
+public class storeBuy : MonoBehaviour
+{
+
+    private string[] productIdentifiers;
+
+    void Awake()
+    {
+        GoogleIAB.enableLogging(true);
+        string key = "YOUR_GOOGLE_PLAY_PUBLIC_KEY";
+        GoogleIAB.init(key);
+        // Product order matters: buyProduct uses the index, 0 being disable_ads.
+        productIdentifiers = new string[3] { "disable_ads", "add_200_coins", "add_1000_coins" };
+        GoogleIAB.queryInventory(productIdentifiers);
+    }
+
+    /// <summary>
+    /// id must be 0 to 2 or the array access throws.
+    /// </summary>
+    public void buyProduct(int id)
+    {
+        GoogleIAB.purchaseProduct(productIdentifiers[id]);
+    }
+
+    public void restoreTransactions()
+    {
+    }
+
+    /// <summary>
+    /// Each flag is cleared after one toggle, so every dialog opens once per signal.
+    /// </summary>
+    void Update()
+    {
+        if (PlayerPrefs.GetInt("errorPurchaseDialog") == 1)
+        {
+            GameObject.Find("Main Camera").GetComponent<menuController>().dialogToggle(GameObject.Find("errorPurchaseDialog"));
+            PlayerPrefs.SetInt("errorPurchaseDialog", 0);
+        }
+        if (PlayerPrefs.GetInt("errorConsumeDialog") == 1)
+        {
+            GameObject.Find("Main Camera").GetComponent<menuController>().dialogToggle(GameObject.Find("errorConsumeDialog"));
+            PlayerPrefs.SetInt("errorConsumeDialog", 0);
+        }
+    }
+}
