@@ -27,8 +27,12 @@ public class storeBuy : MonoBehaviour
         GoogleIAB.purchaseProduct(productIdentifiers[id]);
     }
 
+    /// <summary>
+    /// Google Play gives owned products back through the inventory, so it is queried again.
+    /// </summary>
     public void restoreTransactions()
     {
+        GoogleIAB.queryInventory(productIdentifiers);
     }
 
     /// <summary>
