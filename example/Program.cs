@@ -48,7 +48,7 @@ public static class Program
         Engine.AddScene("level1", Level1);
     }
 
-    static void MainMenu()
+    public static void MainMenu()
     {
         GameObject camera = new GameObject("Main Camera");
         camera.AddComponent<menuController>();
@@ -58,7 +58,7 @@ public static class Program
         new GameObject("errorConsumeDialog").AddComponent<Canvas>().enabled = false;
     }
 
-    static void Level1()
+    public static void Level1()
     {
         GameObject camera = new GameObject("Main Camera");
         camera.transform.position = new Vector3(-5, 3, -10);
