@@ -138,7 +138,7 @@ public class bossEnemy : MonoBehaviour
                 axeTrail.transform.parent.GetComponent<CircleCollider2D>().enabled = false;
                 axeTrail.SetActive(false);
             }
-            else
+            else if (attack <= 0)
             {
                 attack -= Time.deltaTime;
             }

@@ -87,7 +87,9 @@ public class bossEnemyTests
         Assert.Contains("AudioSource.PlayClipAtPoint attack 1", Engine.log);
         Assert.True(GameObject.Find("axeTrailboss") != null && Game.Find<CircleCollider2D>("axe").enabled);
         player.position = Vector3.zero;
-        Game.Run(0.7f);
+        Game.Run(0.15f);
+        Assert.True(Game.Find<Animator>("boss").GetBool("attack"));
+        Game.Run(0.6f);
         Assert.Null(GameObject.Find("axeTrailboss"));
         Assert.False(Game.Find<CircleCollider2D>("axe").enabled);
     }
