@@ -161,8 +161,11 @@ public class smoothFollow : MonoBehaviour
                 Application.LoadLevel(Application.loadedLevel);
                 // Save follows the LoadLevel call; Unity loads the scene at the end of the frame,
                 // so this script is still running when saving.
-                saver.saveItems();
-                saver.saveEnemies();
+                if (saver != null)
+                {
+                    saver.saveItems();
+                    saver.saveEnemies();
+                }
             }
             else if (player.GetComponent<charController>().deadTimer > 0)
             {
