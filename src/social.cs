@@ -13,16 +13,16 @@ public class social : MonoBehaviour
 
     public void postToTwitter()
     {
-        string extW;
+        string storeLink;
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            extW = "https://itunes.apple.com/ua/app/idAPP_STORE_ID?mt=8";
+            storeLink = "https://itunes.apple.com/ua/app/idAPP_STORE_ID?mt=8";
         }
         else
         {
-            extW = "https://play.google.com/store/apps/details?id=com.sytenia.shadowViking";
+            storeLink = "https://play.google.com/store/apps/details?id=com.sytenia.shadowViking";
         }
-        string textToDisplay = "I'm playing Shadow Viking Game! " + extW;
+        string textToDisplay = "I'm playing Shadow Viking Game! " + storeLink;
         // The lang value is the language saved in PlayerPrefs, or empty if none was saved.
         Application.OpenURL(TWITTER_ADDRESS + "?text=" + WWW.EscapeURL(textToDisplay) + "&amp;lang=" + WWW.EscapeURL(PlayerPrefs.GetString("language")));
     }
@@ -68,15 +68,15 @@ public class social : MonoBehaviour
     /// </summary>
     public void shareGplus()
     {
-        string extW;
+        string storeLink;
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            extW = "https://itunes.apple.com/ua/app/idAPP_STORE_ID?mt=8','_blank','width=500,height=300')";
+            storeLink = "https://itunes.apple.com/ua/app/idAPP_STORE_ID?mt=8','_blank','width=500,height=300')";
         }
         else
         {
-            extW = "https://play.google.com/store/apps/details?id=com.sytenia.shadowViking','_blank','width=500,height=300')";
+            storeLink = "https://play.google.com/store/apps/details?id=com.sytenia.shadowViking','_blank','width=500,height=300')";
         }
-        Application.OpenURL("https://plus.google.com/share?url=" + extW);
+        Application.OpenURL("https://plus.google.com/share?url=" + storeLink);
     }
 }
