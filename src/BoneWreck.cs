@@ -23,8 +23,8 @@ public class BoneWreck : MonoBehaviour
 
     public GameObject PosObj;
 
-    private Vector3 direction;
-    private float _switch;
+    private Vector3 targetPos;
+    private float switchTimer;
     private float currentLerpTime;
 
     void Awake()
@@ -54,14 +54,14 @@ public class BoneWreck : MonoBehaviour
 
         if (startDirectionMax)
         {
-            direction = maxPos;
+            targetPos = maxPos;
         }
         else
         {
-            direction = minPos;
+            targetPos = minPos;
         }
 
-        _switch = switchTime;
+        switchTimer = switchTime;
     }
 
     void Update()
@@ -69,20 +69,20 @@ public class BoneWreck : MonoBehaviour
         // The turn timer and the movement both wait until startDelay reaches 0.
         if (startDelay == 0)
         {
-            if (_switch > 0)
+            if (switchTimer > 0)
             {
-                _switch = _switch - Time.deltaTime;
+                switchTimer = switchTimer - Time.deltaTime;
             }
             else
             {
-                _switch = switchTime;
-                if (direction == maxPos)
+                switchTimer = switchTime;
+                if (targetPos == maxPos)
                 {
-                    direction = minPos;
+                    targetPos = minPos;
                 }
                 else
                 {
-                    direction = maxPos;
+                    targetPos = maxPos;
                 }
                 currentLerpTime = 0;
 
@@ -100,7 +100,7 @@ public class BoneWreck : MonoBehaviour
             // Lerps from the current position rather than the start, so the movement eases out;
             // with smooth 1 after 0.25 s the factor is 0.25.
             float cTime = currentLerpTime / smooth;
-            transform.position = Vector3.Lerp(transform.position, direction, cTime);
+            transform.position = Vector3.Lerp(transform.position, targetPos, cTime);
         }
 
         if (startDelay > 0)
