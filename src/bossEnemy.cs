@@ -103,7 +103,7 @@ public class bossEnemy : MonoBehaviour
                 soundController.PlaySound("jump", transform.position, 1f);
                 // Velocity is zeroed first so each jump, double jump included, gets the same
                 // height.
-                GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+                GetComponent<Rigidbody2D>().velocity = Vector2.zero;
                 GetComponent<Rigidbody2D>().AddForce(new Vector2(0, 500f));
                 // If the jump flag is still set, the clip is restarted, because setting the flag
                 // again does nothing.
@@ -191,14 +191,14 @@ public class bossEnemy : MonoBehaviour
             {
                 if (movingLeft == true)
                 {
-                    if (player.transform.position.x < transform.position.x)
+                    if (player.position.x < transform.position.x)
                     {
                         Attack();
                     }
                 }
                 if (movingRight == true)
                 {
-                    if (player.transform.position.x > transform.position.x)
+                    if (player.position.x > transform.position.x)
                     {
                         Attack();
                     }
@@ -259,9 +259,9 @@ public class bossEnemy : MonoBehaviour
                     // The flag is never cleared here, so a second double jump needs other code to
                     // reset it.
                     doubleJump = true;
-                    GameObject pinstance = Instantiate(doubleJumpEffect, transform.Find("groundCheckboss").transform.position, Quaternion.identity) as GameObject;
-                    pinstance.transform.SetParent(gameObject.transform);
-                    Destroy(pinstance, 0.75f);
+                    GameObject effect = Instantiate(doubleJumpEffect, transform.Find("groundCheckboss").position, Quaternion.identity) as GameObject;
+                    effect.transform.SetParent(transform);
+                    Destroy(effect, 0.75f);
                 }
             }
         }
