@@ -34,7 +34,7 @@ public class smoothFollow : MonoBehaviour
 
         // The mask starts at 30 so the intro can shrink it down; LateUpdate removes it once it
         // falls to 0.5 or below.
-        levelMask.transform.localScale = new Vector3(30, 30, 1);
+        levelMask.localScale = new Vector3(30, 30, 1);
         target = player;
 
         controls = GameObject.Find("CanvasControls");
@@ -45,7 +45,7 @@ public class smoothFollow : MonoBehaviour
         fg.GetComponent<Canvas>().enabled = false;
         if (GameObject.Find("IAS") != null)
         {
-            admobID = GameObject.Find("IAS").gameObject.GetComponent<IAS>().admobID;
+            admobID = GameObject.Find("IAS").GetComponent<IAS>().admobID;
         }
         // Only names shorter than 15 characters get a title; the first five characters are
         // dropped, so such names must have at least five characters.
@@ -53,7 +53,7 @@ public class smoothFollow : MonoBehaviour
         {
             if (GameObject.Find("levelName") != null)
             {
-                GameObject.Find("levelName").GetComponent<Text>().text = "" + Application.loadedLevelName.Substring(5, Application.loadedLevelName.Length - 5);
+                GameObject.Find("levelName").GetComponent<Text>().text = Application.loadedLevelName.Substring(5, Application.loadedLevelName.Length - 5);
             }
         }
     }
@@ -106,15 +106,15 @@ public class smoothFollow : MonoBehaviour
     // Update is called once per frame
     void LateUpdate()
     {
-        float lm = levelMask.transform.localScale.x;
-        if (player.gameObject.GetComponent<charController>().deadTimer == 0)
+        float lm = levelMask.localScale.x;
+        if (player.GetComponent<charController>().deadTimer == 0)
         {
             // Each frame shrinks the mask by 25 per second, eased toward that size; once it is at
             // 0.5 or less the controls and overlays are shown.
             if (lm > 0.5f)
             {
                 lm -= Time.deltaTime * 25;
-                levelMask.transform.localScale = Vector3.Lerp(levelMask.transform.localScale, new Vector3(lm, lm, 1), Time.deltaTime * 50);
+                levelMask.localScale = Vector3.Lerp(levelMask.localScale, new Vector3(lm, lm, 1), Time.deltaTime * 50);
             }
             else if (!controls.GetComponent<Canvas>().enabled)
             {
@@ -123,7 +123,7 @@ public class smoothFollow : MonoBehaviour
                 if (lm != 0)
                 {
                     lm = 0;
-                    levelMask.transform.localScale = new Vector3(0, 0, 0);
+                    levelMask.localScale = Vector3.zero;
                     controls.GetComponent<Canvas>().enabled = true;
                     warning.GetComponent<Canvas>().enabled = true;
                     fg.GetComponent<Canvas>().enabled = true;
@@ -134,19 +134,16 @@ public class smoothFollow : MonoBehaviour
         {
             // zooming in for closing
             lm += Time.deltaTime * 250;
-            levelMask.transform.localScale = new Vector3(lm, lm, 1);
+            levelMask.localScale = new Vector3(lm, lm, 1);
         }
 
         if (following == true)
         {
             if (target != null)
             {
-				float x = target.position.x;
-					float y = target.position.y;
-                Vector3 point = new Vector3(x, y, -10);
                 // Speed scales with distance, so the camera closes in fast when far and slows near
                 // the target.
-                lerpLikeaPro(transform.position, point);
+                lerpLikeaPro(transform.position, new Vector3(target.position.x, target.position.y, -10));
             }
             else
             {
