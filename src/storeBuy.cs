@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Security.Cryptography;
 
 /// <summary>
 /// Starts billing in Awake and shows error dialogs when other code sets their PlayerPrefs flags.
